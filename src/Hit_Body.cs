@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class Hit_Body : AS_BulletHiter {
+
+	public static int bulletCount;
+	public static string killedname =string.Empty;
+	
+	void Start ()
+	{
+		bulletCount = 0;
+		killedname = string.Empty;
+	}
+	
+	public override void OnHit (RaycastHit hit, AS_Bullet bullet)
+	{
+		
+		// Only Enemy-tagged hits are counted; audio and the base handler run for every hit.
+		if (hit.collider.gameObject.tag == "Enemy") {
+			killedname = hit.collider.gameObject.name;
+			bulletCount++;
+		}
+
+
+
+		AddAudio (hit.point);
+		base.OnHit (hit, bullet);
+	}
+}
