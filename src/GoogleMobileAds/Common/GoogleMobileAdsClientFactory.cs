@@ -39,4 +39,13 @@ namespace GoogleMobileAds.Common
         void ShowInterstitial();
         void DestroyInterstitial();
     }
+
+    // Hands out the ad network's clients.
+    internal class GoogleMobileAdsClientFactory
+    {
+        internal static IGoogleMobileAdsInterstitialClient GetGoogleMobileAdsInterstitialClient()
+        {
+            return new GoogleMobileAds.InterstitialClient();
+        }
+    }
 }
