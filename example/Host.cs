@@ -62,7 +62,7 @@ public class Host
 		case "shoot":
 			GameObject target = GameObject.Find (words [1]);
 			Collider collider = target == null ? null : target.GetComponent<Collider> ();
-			if (collider == null) {
+			if (collider == null || !collider.enabled) {
 				said.AppendLine ("the shot missed");
 				break;
 			}

@@ -14,10 +14,14 @@ public class Hit_Body : AS_BulletHiter {
 	public override void OnHit (RaycastHit hit, AS_Bullet bullet)
 	{
 		
-		// Only Enemy-tagged hits are counted; audio and the base handler run for every hit.
+		// Only Enemy-tagged hits are counted, once: the pigeon is killed and its collider disabled.
+		// Audio and the base handler run for every hit.
 		if (hit.collider.gameObject.tag == "Enemy") {
 			killedname = hit.collider.gameObject.name;
 			bulletCount++;
+			DeathCounter.DeadSoldier++;
+			PlayerPrefs.SetInt ("pigeon", PlayerPrefs.GetInt ("pigeon") + 1);
+			hit.collider.enabled = false;
 		}
 
 

@@ -100,6 +100,76 @@ public class LevelSceneTests
 		Assert.Contains ("button StartBtn", restarted);
 	}
 
+	[Fact]
+	public void ShootingKillsAnEnemyOnce ()
+	{
+		Play ("pref level 2", "load", "click StartBtn");
+		string shot = Then ("shoot Tree", "shoot Level1Pigeon1");
+		Assert.Contains ("* bullet hit Tree", shot);
+		Assert.Contains ("label \"  0 / 2\"", shot);
+		Assert.Contains ("the shot missed", shot);
+		shot = Then ("shoot Level2Pigeon1");
+		Assert.Contains ("* hit sound at (20, 5, 1)", shot);
+		Assert.Contains ("* bullet hit Level2Pigeon1", shot);
+		Assert.Contains ("label \"  1 / 2\"", shot);
+		Assert.Equal ("Level2Pigeon1", Hit_Body.killedname);
+		Assert.StartsWith ("the shot missed", Then ("shoot Level2Pigeon1"));
+		Assert.Equal (1, DeathCounter.DeadSoldier);
+		Assert.Equal (1, PlayerPrefs.GetInt ("pigeon"));
+	}
+
+	[Fact]
+	public void MissionCompletesThreeSecondsAfterTheLastKill ()
+	{
+		Play ("pref level 2", "load", "click StartBtn", "shoot Level2Pigeon1", "wait 1", "shoot Level2Pigeon2");
+		Assert.DoesNotContain ("MissionCompleteBG", Then ("wait 2.875"));
+		string complete = Then ("wait 0.125", "wait 1");
+		Assert.Contains ("texture star3", complete);
+		Assert.Single (complete.Split ('\n'), line => line == "* Heyzap interstitial shown");
+		Assert.Equal (3, PlayerPrefs.GetInt ("Level2"));
+		Assert.Equal (3, PlayerPrefs.GetInt ("PlayedLevels"));
+		Assert.Contains ("button StartBtn", Then ("click RestartBtn"));
+		Then ("click StartBtn", "shoot Level2Pigeon1", "shoot Level2Pigeon2", "wait 3");
+		Assert.Contains ("* scene Levels asked for", Then ("click NextBtn"));
+	}
+
+	[Fact]
+	public void LastKillInTheFinalSecondStillCompletes ()
+	{
+		Play ("pref level 1", "load", "click StartBtn", "wait 19.5", "shoot Level1Pigeon1");
+		string complete = Then ("wait 3");
+		Assert.Contains ("texture star1", complete);
+		Assert.DoesNotContain ("Better Luck Next Time", complete);
+		Assert.Equal (1, PlayerPrefs.GetInt ("Level1"));
+	}
+
+	[Fact]
+	public void AfterLevelSixNextShowsTheOtherGame ()
+	{
+		Play ("pref level 6", "load", "click StartBtn");
+		for (int i = 1; i <= 20; i++) {
+			Then ("shoot Level6Pigeon" + i);
+		}
+		string banner = Then ("wait 3", "click NextBtn");
+		Assert.Contains ("label \"Check Out our Other Game\"", banner);
+		Assert.DoesNotContain ("* open", banner);
+		Assert.Contains ("* open market://details?id=com.Meldebex.SniperArmyWar", Then ("click BannerBtn"));
+		Assert.Contains ("* scene Levels asked for", Then ("click backbtn"));
+	}
+
+	[Fact]
+	public void LevelFiveSendsFourMorePigeonsAfterFourKills ()
+	{
+		Play ("pref level 5", "pref pigeon 9", "load", "click StartBtn");
+		Assert.Equal (0, PlayerPrefs.GetInt ("pigeon"));
+		Assert.StartsWith ("the shot missed", Then ("shoot Pigeon5"));
+		Then ("shoot Pigeon1", "shoot Pigeon2", "shoot Pigeon3", "shoot Pigeon4", "wait 1");
+		Assert.Contains ("Pigeon8 ", Then ("objects"));
+		Then ("shoot Pigeon5", "shoot Pigeon6", "shoot Pigeon7", "shoot Pigeon8", "wait 3");
+		Assert.Equal (8, DeathCounter.DeadSoldier);
+		Assert.True (GUI_Controller.missioncomplete);
+	}
+
 	[Theory]
 	[InlineData (50.5f, 3)]
 	[InlineData (50, 2)]

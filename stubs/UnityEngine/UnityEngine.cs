@@ -195,8 +195,10 @@ namespace UnityEngine
 		public Transform parent;
 	}
 
+	// A ray passes a disabled collider.
 	public class Collider : Component
 	{
+		public bool enabled = true;
 	}
 
 	public class MonoBehaviour : Component
@@ -288,7 +290,11 @@ namespace UnityEngine
 
 		public static bool Button (Rect position, string text, GUIStyle style)
 		{
-			return Engine.Draw ("button " + style.name, position);
+			bool clicked = Engine.Draw ("button " + style.name, position);
+			if (clicked) {
+				Engine.tap = null;   // the click is used: no later button takes it
+			}
+			return clicked;
 		}
 	}
 
