@@ -110,7 +110,6 @@ public class Host
 			Load ();
 		} else if (asked != null) {
 			Engine.Unload ();
-			Application.loadedLevel = Array.IndexOf (Application.levels, asked);
 		}
 	}
 
