@@ -351,7 +351,7 @@ public class GUI_Controller : MonoBehaviour {
 
 				GUI.DrawTexture(new Rect (0, 0, originalWidth, originalHeight), BG);
 				GUI.Label (new Rect (originalWidth / 2 - 354, 60, 708, 50), "Check Out our Other Game", hintstyle);	
-				if (GUI.Button(new Rect(0,originalHeight-600,1024,500), string.Empty, BannerBtn)) {
+				if (GUI.Button(new Rect(0,originalHeight-600,originalWidth,500), string.Empty, BannerBtn)) {
 					if (PlayerPrefs.GetInt ("sound") == 2) {
 						audio.PlayOneShot (btnsound);
 					}
